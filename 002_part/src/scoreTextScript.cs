@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class scoreTextScript : MonoBehaviour {
+
+
+UnityEngine.UI.Text txt;
+// Use this for initialization
+	void Start () {
+	txt = GetComponent<UnityEngine.UI.Text>();
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+	txt.text ="$"+ PlayerPrefs.GetInt("dollar").ToString();
+	}
+}
