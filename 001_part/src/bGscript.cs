@@ -4,6 +4,9 @@ using UnityEngine;
 [Serializable]
 public partial class bGscript : MonoBehaviour
 {
+    public float Difference, velocity, VelocityY, a, NextImagePostion, top, down;
+    public Transform Other;
+
     public bGscript()
     {
         Difference = 10;
