@@ -17,7 +17,7 @@ public float a;
 		}
 		if(gameObject.name == "yellow")
 		{
-		transform.localScale = new Vector3((CarRotationScript.fullRotations/5),1,1);
+		transform.localScale = new Vector3((CarRotationScript.fullRotations/5f),1,1);
 		}
 	}
 }
