@@ -58,11 +58,12 @@ namespace UnityEngine
             {
                 destroys.Remove(d);
                 GameObject go = d.Key as GameObject;
+                Component c = d.Key as Component;
                 if ((object)go != null) go.Kill();
-                else if (d.Key is Component)
+                else if ((object)c != null)
                 {
-                    d.Key.destroyed = true;
-                    ((Component)d.Key).gameObject.components.Remove((Component)d.Key);
+                    c.destroyed = true;
+                    c.gameObject.components.Remove(c);
                 }
             }
             behaviours.RemoveAll(b => b.destroyed);

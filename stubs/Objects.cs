@@ -67,7 +67,7 @@ namespace UnityEngine
 
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
-        public bool activeInHierarchy { get { return active && ((object)transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+        internal bool activeInHierarchy { get { return active && ((object)transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
         internal bool Live { get { return inScene && !destroyed && activeInHierarchy; } }
         public void SetActive(bool value) { active = value; }
 
@@ -158,7 +158,6 @@ namespace UnityEngine
         public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
-        public Component GetComponent(string type) { return gameObject.GetComponent(type); }
         internal object Copy() { return MemberwiseClone(); }
     }
 
@@ -186,7 +185,7 @@ namespace UnityEngine
         Transform parentTransform;
         Vector3 angles;
         internal List<Transform> children = new List<Transform>();
-        public Vector3 localPosition;
+        internal Vector3 localPosition;
         public Vector3 localScale = new Vector3(1, 1, 1);
 
         // World position: children follow their parent's moves (translation only).
