@@ -94,6 +94,7 @@ public class RaceTests : GameTest
         CarRotationScript.currentTubo = 0.01f;
         Engine.Frame();
         Assert.Equal(3.4f, car.rigidbody2D.velocity.x, 4);
+        Assert.Equal(0.006f, CarRotationScript.currentTubo, 4);
         Assert.True(car.transform.GetChild(2).gameObject.activeSelf && !car.GetComponent<SpriteRenderer>().enabled);
         Assert.Equal("race", race.GetComponent<AudioSource>().clip.name);
         Engine.Frames(3);
@@ -345,7 +346,7 @@ public class RaceTests : GameTest
         car.transform.position = new Vector3(50, 0, 0);
         Engine.Frame();
         Assert.Equal("2/4", place.text);
-        Assert.Equal(new[] { 5f, 2f, 4f }, new[] { you.transform.position.x, dots[0].position.x, dots[1].position.x });
+        Assert.Equal(new[] { 5f, 2f, 4f, 6f }, new[] { you.transform.position.x, dots[0].position.x, dots[1].position.x, dots[2].position.x });
     }
 
     [Fact]
