@@ -27,6 +27,19 @@ public static class Race
         return Make(name, parent).AddComponent<T>();
     }
 
+    // A car body: two wheel joints and a sprite, and the children backWheel, frontWheel and two
+    // inactive turbo flames, in the order that the scripts look them up.
+    public static GameObject Body(string name)
+    {
+        GameObject car = new GameObject(name);
+        car.AddComponent<Rigidbody2D>();
+        car.AddComponent<WheelJoint2D>();
+        car.AddComponent<WheelJoint2D>();
+        car.AddComponent<SpriteRenderer>();
+        foreach (string part in new[] { "backWheel", "frontWheel", "turbo", "turbo" }) Make(part, car.transform).SetActive(part != "turbo");
+        return car;
+    }
+
     static void Place(GameObject go, float x)
     {
         go.transform.position = new Vector3(x, -4, 0);
@@ -46,19 +59,13 @@ public static class Race
         PlayerPrefs.SetInt("currentLevel", 1);
         LevelSelection.PLAY_LEVEL = 1;
 
-        GameObject car = new GameObject("car");
-        car.AddComponent<Rigidbody2D>();
-        car.AddComponent<WheelJoint2D>();
-        car.AddComponent<WheelJoint2D>();
-        car.AddComponent<SpriteRenderer>();
+        GameObject car = Body("car");
         car.AddComponent<Collider2D>();
         car.AddComponent<carDestroyScript>();
         car.AddComponent<carTilltOnAccelerometer>();
         car.AddComponent<CarRotationScript>();
-        Make<carWheelDestroyScript>("backWheel", car.transform);
-        Make<carFrontWheelDestroyScript>("frontWheel", car.transform);
-        Make("turbo", car.transform).SetActive(false);
-        Make("turbo", car.transform).SetActive(false);
+        car.transform.GetChild(0).gameObject.AddComponent<carWheelDestroyScript>();
+        car.transform.GetChild(1).gameObject.AddComponent<carFrontWheelDestroyScript>();
         Resources.Register("car/1", car);
         Resources.Register("sound/StartSound", new GameObject("StartSound"));
         Resources.Register("sound/sound", new GameObject("sound"));

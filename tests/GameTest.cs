@@ -46,15 +46,5 @@ public abstract class GameTest
         target.gameObject.SendMessage(message, new Collision2D(other));
     }
 
-    // The car body as the car prefabs build it: two wheel joints, the wheels and two turbo flames.
-    protected static GameObject CarBody()
-    {
-        GameObject car = Make("CarBody");
-        car.AddComponent<Rigidbody2D>();
-        car.AddComponent<WheelJoint2D>();
-        car.AddComponent<WheelJoint2D>();
-        car.AddComponent<SpriteRenderer>();
-        foreach (string part in new[] { "backWheel", "frontWheel", "turbo", "turbo" }) Make(part, car.transform).SetActive(part != "turbo");
-        return car;
-    }
+    protected static GameObject CarBody() { return Race.Body("CarBody"); }
 }
