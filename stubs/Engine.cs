@@ -126,7 +126,7 @@ namespace UnityEngine
             destroys.Clear();
             routines.Clear();
             frameLength = 0.02f;
-            Time.time = Time.deltaTime = 0;
+            Time.deltaTime = 0;
             Time.timeScale = 1;
             Time.clock = 0;
             Input.touches = new Touch[0];
@@ -152,15 +152,14 @@ namespace UnityEngine
     public static class Time
     {
         public static float timeScale = 1f;
-        public static float time { get; internal set; }
         public static float deltaTime { get; internal set; }
         internal static double clock;
+        public static float time { get { return (float)clock; } }
 
         internal static void Advance(float frame)
         {
             deltaTime = frame * timeScale;
             clock += deltaTime;
-            time = (float)clock;
         }
     }
 
