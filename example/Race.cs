@@ -107,7 +107,9 @@ public static class Race
         {
             Make<Text>(label, panel.transform).gameObject.AddComponent<GamePlaySceneLevelCompleteText>();
         }
-        Make<Text>("result", panel.transform).gameObject.AddComponent<FailOrCompleteScript>();
+        Text result = Make<Text>("result", panel.transform);
+        result.text = "LEVEL COMPLETE";
+        result.gameObject.AddComponent<FailOrCompleteScript>();
     }
 
     static string Text(string name)
@@ -170,10 +172,10 @@ public static class Race
             Console.WriteLine("the results panel never showed");
             Environment.Exit(1);
         }
+        Console.WriteLine("dollar " + PlayerPrefs.GetInt("dollar") + ", currentLevel " + PlayerPrefs.GetInt("currentLevel"));
         foreach (string label in new[] { "yourtime", "winningtime", "coin", "coinMoney", "LevelMoney", "result" })
         {
             Console.WriteLine(label + ": " + Text(label));
         }
-        Console.WriteLine("dollar " + PlayerPrefs.GetInt("dollar") + ", currentLevel " + PlayerPrefs.GetInt("currentLevel"));
     }
 }

@@ -28,7 +28,7 @@ namespace UnityEngine
             public float wakeTime;
         }
 
-        static bool Runs(MonoBehaviour b) { return b && b.enabled && b.gameObject.Live; }
+        static bool Runs(MonoBehaviour b) { return b && b.gameObject.Live; }
 
         // One frame: physics moves, Start, Update, coroutines, LateUpdate, then due destroys.
         public static void Frame()

@@ -26,11 +26,7 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original)
         {
-            GameObject go = original as GameObject;
-            if ((object)go == null)
-            {
-                return (Object)original.MemberwiseClone();
-            }
+            GameObject go = (GameObject)original;
             GameObject copy = go.Copy(null);
             copy.name = go.name + "(Clone)";
             return copy;
@@ -161,10 +157,7 @@ namespace UnityEngine
         internal object Copy() { return MemberwiseClone(); }
     }
 
-    public class Behaviour : Component
-    {
-        public bool enabled = true;
-    }
+    public class Behaviour : Component { }
 
     public class MonoBehaviour : Behaviour
     {

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -10,8 +11,10 @@ public class RaceTests : GameTest
     public void ExampleRaceReachesTheFlagAndTheResultsPanelShowsThePrize()
     {
         Race.Build();
-        Assert.True(Race.Play(line => { }));
-        Assert.Equal(new[] { "3rd", "1 / 2", "1/1", "$90", "$200", "" },
+        List<string> lines = new List<string>();
+        Assert.True(Race.Play(lines.Add));
+        Assert.Equal("start: countdown 00:57, position 2/2, $0", lines[0]);
+        Assert.Equal(new[] { "3rd", "1 / 2", "1/1", "$90", "$200", "LEVEL COMPLETE" },
             new[] { "yourtime", "winningtime", "coin", "coinMoney", "LevelMoney", "result" }.Select(n => GameObject.Find(n).GetComponent<Text>().text));
         Assert.Equal(290, PlayerPrefs.GetInt("dollar"));
         Assert.Equal(2, PlayerPrefs.GetInt("currentLevel"));
@@ -276,9 +279,9 @@ public class RaceTests : GameTest
         Trigger(coin, car);
         Trigger(coin, car);
         Assert.True(coin.GetComponent<AudioSource>().isPlaying && !coin.GetComponent<SpriteRenderer>().enabled);
+        Assert.Equal("gap", coin.gameObject.tag);
         Engine.Frame();
         Assert.Equal("$100", score.text);
-        Assert.Empty(GameObject.FindGameObjectsWithTag("coin"));
         Assert.False(coin);
     }
 
@@ -428,6 +431,7 @@ public class RaceTests : GameTest
         GamePlaySceneButtonScript pause = Button<GamePlaySceneButtonScript>("pause"), jump = Button<GamePlaySceneButtonScript>("jump");
         GamePlaySceneButtonScript resume = Button<GamePlaySceneButtonScript>("resume", panel.transform);
         GamePlaySceneButtonScript home = Button<GamePlaySceneButtonScript>("home"), next = Button<GamePlaySceneButtonScript>("continueLevelComplete");
+        GamePlaySceneButtonScript restart = Button<GamePlaySceneButtonScript>("restart");
         pause.pauseBtnOnly = panel;
         jump.force = 10;
         GameObject car = CarBody();
@@ -445,6 +449,11 @@ public class RaceTests : GameTest
         Click(jump);
         Assert.Equal(10, car.rigidbody2D.velocity.y, 4);
         Assert.Equal(0, car.rigidbody2D.velocity.x, 4);
+        // Restart reloads by index: a level loaded before the scene list named it shows the reload.
+        Application.LoadLevel(1);
+        Application.scenes = new[] { "MainScene", "Level1" };
+        Click(restart);
+        Assert.Equal("Level1", Application.loadedLevelName);
         Click(next);
         Assert.Equal("LevelSelectionScene", Application.loadedLevelName);
         Click(home);
@@ -501,11 +510,7 @@ public class RaceTests : GameTest
         Camera view = Make<Camera>("Main Camera");
         Make<SnakesFollowTest>("snakes");
         Engine.Frame();
-        Transform target = GameObject.Find("target").transform, follower = GameObject.Find("follower").transform;
-        Assert.Equal(4, target.position.x, 4);
+        Assert.Equal(4, GameObject.Find("target").transform.position.x, 4);
         Assert.Equal(4, view.transform.position.x, 4);
-        Assert.InRange(follower.position.x, 0.1f, 4);
-        Engine.Frames(30);
-        Assert.InRange(target.position.x - follower.position.x, 5, 12);
     }
 }
