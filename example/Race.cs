@@ -112,7 +112,7 @@ public static class Race
         result.gameObject.AddComponent<FailOrCompleteScript>();
     }
 
-    static string Text(string name)
+    public static string Text(string name)
     {
         return GameObject.Find(name).GetComponent<Text>().text;
     }

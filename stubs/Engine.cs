@@ -50,7 +50,7 @@ namespace UnityEngine
             Each("Update");
             foreach (Routine r in routines.ToArray())
             {
-                if (!r.owner || !r.owner.gameObject.Live) routines.Remove(r);
+                if (!Runs(r.owner)) routines.Remove(r);
                 else if (Time.time >= r.wakeTime) Step(r);
             }
             Each("LateUpdate");

@@ -15,7 +15,7 @@ public class RaceTests : GameTest
         Assert.True(Race.Play(lines.Add));
         Assert.Equal("start: countdown 00:57, position 2/2, $0", lines[0]);
         Assert.Equal(new[] { "3rd", "1 / 2", "1/1", "$90", "$200", "LEVEL COMPLETE" },
-            new[] { "yourtime", "winningtime", "coin", "coinMoney", "LevelMoney", "result" }.Select(n => GameObject.Find(n).GetComponent<Text>().text));
+            new[] { "yourtime", "winningtime", "coin", "coinMoney", "LevelMoney", "result" }.Select(Race.Text));
         Assert.Equal(290, PlayerPrefs.GetInt("dollar"));
         Assert.Equal(2, PlayerPrefs.GetInt("currentLevel"));
         Assert.Equal(1, AdmobVNTIS_Interstitial.shown);
@@ -505,7 +505,7 @@ public class RaceTests : GameTest
     }
 
     [Fact]
-    public void SnakeFollowerChasesItsTargetAndTheCameraKeepsUp()
+    public void SnakeTargetRunsAndTheCameraKeepsUp()
     {
         Camera view = Make<Camera>("Main Camera");
         Make<SnakesFollowTest>("snakes");
