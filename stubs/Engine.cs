@@ -242,6 +242,7 @@ namespace UnityEngine
     {
         public TouchPhase phase;
         public Vector2 position;
+        public int fingerId;
     }
 
     // Set by the host; keysDown holds for one frame.

@@ -90,6 +90,9 @@ public class MenuTests : GameTest
         Engine.Frame();
         Assert.Equal(9, Application.loadedLevel);
         Assert.Equal(1, Time.timeScale);
+        Touch(TouchPhase.Ended, 50);
+        Engine.Frame();
+        Touch(TouchPhase.Moved, 50);
         Engine.Frame();
         Assert.Equal("scene0", Application.loadedLevelName);
     }
@@ -123,6 +126,11 @@ public class MenuTests : GameTest
         Assert.Equal("true", PlayerPrefs.GetString("sound"));
         Assert.False(AudioListener.pause);
         Assert.Same(onImage, button.guiTexture.texture);
+        Engine.Frame();
+        Assert.Equal("true", PlayerPrefs.GetString("sound"));
+        Touch(TouchPhase.Ended, 50);
+        Engine.Frame();
+        Touch(TouchPhase.Stationary, 50);
         Engine.Frame();
         Assert.Equal("false", PlayerPrefs.GetString("sound"));
         Assert.True(AudioListener.pause);
@@ -388,5 +396,6 @@ public class MenuTests : GameTest
         MemoryStream copy = new MemoryStream();
         Utils.CopyToStream(new Trickle(data), copy, new byte[4], 10);
         Assert.Equal(data.Take(10), copy.ToArray());
+        Assert.Throws<EndOfStreamException>(() => Utils.CopyToStream(new MemoryStream(data), copy, new byte[4], 20));
     }
 }

@@ -122,6 +122,9 @@ public class RaceTests : GameTest
         Assert.True(joints[0].useMotor && joints[1].useMotor);
         Assert.Equal(-1500, joints[1].motor.motorSpeed);
         Assert.Same(pedal.SelecterBtnImage, pedal.guiTexture.texture);
+        Input.touches = new[] { Input.touches[0], new Touch { phase = TouchPhase.Moved, position = new Vector2(500, 0), fingerId = 1 } };
+        Engine.Frame();
+        Assert.True(joints[0].useMotor);
         Touch(TouchPhase.Moved, 500);
         Engine.Frame();
         Assert.False(joints[0].useMotor || joints[1].useMotor);
@@ -329,7 +332,6 @@ public class RaceTests : GameTest
     {
         Make("Trafficsignal");
         Make("flag").transform.position = new Vector3(100, 0, 0);
-        GameObject car = Make("CarBody");
         Transform ghosts = Make("EnemyCar").transform, map = Make("map").transform;
         Transform[] dots = new Transform[3];
         for (int i = 0; i < 3; i++)
@@ -344,6 +346,8 @@ public class RaceTests : GameTest
         Text place = Make<Text>("positionText");
         place.gameObject.AddComponent<postionScript>();
         Engine.Frame();
+        GameObject car = Make("CarBody");
+        Engine.Frames(2);
         Assert.Equal("4/4", place.text);
         Assert.False(dots[2].gameObject.activeSelf);
         car.transform.position = new Vector3(50, 0, 0);
@@ -395,6 +399,7 @@ public class RaceTests : GameTest
         Assert.Equal("BAD LUCK, FAILED", Finish("Level13", 1).text);
         Finish("Level13", 0);
         Assert.Equal(400, PlayerPrefs.GetInt("dollar"));
+        Assert.Equal("BAD LUCK, FAILED", Finish("Level12", 3).text);
     }
 
     [Fact]
@@ -463,11 +468,12 @@ public class RaceTests : GameTest
     [Fact]
     public void CameraKeepsTheCarAtAFifthOfTheViewAndZoomsOutWithSpeed()
     {
-        Rigidbody2D car = Make<Rigidbody2D>("CarBody");
-        car.transform.position = new Vector3(30, 8, 0);
         Camera view = Make<Camera>("Main Camera");
         view.transform.position = new Vector3(0, 0, -10);
         view.gameObject.AddComponent<SmoothFollow2D>();
+        Engine.Frame();
+        Rigidbody2D car = Make<Rigidbody2D>("CarBody");
+        car.transform.position = new Vector3(30, 8, 0);
         CameraMove follower = Make<CameraMove>("follower");
         follower.positionObj = car.gameObject;
         Engine.Frames(100);

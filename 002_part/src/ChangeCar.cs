@@ -8,7 +8,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 
-public class ChangeCar : MonoBehaviour
+public class ChangeCar : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
 {
     public GameObject[] PanelArray;
     private Button myButton;

@@ -18,7 +18,7 @@ public class FailOrCompleteScript : MonoBehaviour
         var t = GetComponent<Text>();
         // The level number comes from stripping "Level" from the scene name; for example, Level5
         // parses to 5, which fails here when the stored position is 3 or more.
-        if (LevelCompleteScript.postion >= 3&&int.Parse(Application.loadedLevelName.Replace("Level", "")) < 12)
+        if (LevelCompleteScript.postion >= 3&&int.Parse(Application.loadedLevelName.Replace("Level", "")) <= 12)
         {
             t.color = Color.red;
             t.text = "BAD LUCK, FAILED";
@@ -38,7 +38,7 @@ public class FailOrCompleteScript : MonoBehaviour
                 PlayerPrefs.SetInt("currentLevel", PlayerPrefs.GetInt("currentLevel") + 1);
                 PlayerPrefs.SetString("WhichTimePlay", "first");
             }
-            else if (!PlayerPrefs.GetString("OpenLevel").Contains("," + Application.loadedLevelName.Replace("Level", "")))
+            else if (!(PlayerPrefs.GetString("OpenLevel") + ",").Contains("," + Application.loadedLevelName.Replace("Level", "") + ","))
             {
                 PlayerPrefs.SetString("OpenLevel", PlayerPrefs.GetString("OpenLevel") + "," + Application.loadedLevelName.Replace("Level", ""));
                 Debug.Log(PlayerPrefs.GetString("OpenLevel"));

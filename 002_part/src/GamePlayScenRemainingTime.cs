@@ -15,10 +15,10 @@ public class GamePlayScenRemainingTime : MonoBehaviour
         txt = GetComponent<Text>();
         txt.color = Color.white;
         
-            // Minutes are floored and seconds rounded; for example, 95 seconds left gives r = 1
-            // and r1 = 35, shown as 01:35.
-            float r = Mathf.Floor((AddCar.winningTime - AddCar.TimeDeley) / 60);
-            float r1 = Mathf.RoundToInt((AddCar.winningTime - AddCar.TimeDeley) % 60);
+            // The time is rounded to whole seconds, then split; for example, 95 seconds left gives
+            // r = 1 and r1 = 35, shown as 01:35, and 119.7 seconds shows 02:00.
+            float r = Mathf.Floor(Mathf.RoundToInt(AddCar.winningTime - AddCar.TimeDeley) / 60);
+            float r1 = Mathf.RoundToInt(AddCar.winningTime - AddCar.TimeDeley) % 60;
             string k;
             string s;
             // A leading zero keeps each part at two digits.
@@ -52,8 +52,8 @@ public class GamePlayScenRemainingTime : MonoBehaviour
         {
             // The remainder, winningTime + StartTime - TimeDeley - Time.time, is recomputed every
             // frame from absolute time rather than counted down.
-            float r = Mathf.Floor((AddCar.winningTime + AddCar.StartTime - AddCar.TimeDeley - Time.time) / 60);
-            float r1 = Mathf.RoundToInt((AddCar.winningTime + AddCar.StartTime - AddCar.TimeDeley - Time.time) % 60);
+            float r = Mathf.Floor(Mathf.RoundToInt(AddCar.winningTime + AddCar.StartTime - AddCar.TimeDeley - Time.time) / 60);
+            float r1 = Mathf.RoundToInt(AddCar.winningTime + AddCar.StartTime - AddCar.TimeDeley - Time.time) % 60;
             string k;
             string s;
             if (r < 10)

@@ -18,7 +18,7 @@ public class GamePlaySceneLevelCompleteText : MonoBehaviour
         if (gameObject.name == "yourtime")
         {
             // This uses the same split at level 12 as FailOrCompleteScript.
-            if (int.Parse(Application.loadedLevelName.Replace("Level", "")) < 12)
+            if (int.Parse(Application.loadedLevelName.Replace("Level", "")) <= 12)
             {
                 txt.text = "3rd";
             }

@@ -1,8 +1,8 @@
 /*
  * Acts as the finish-line trigger for the player's CarBody. On entry it records the finishing
- * position and loops the completion sound. After one second it shows the completion panel and an
- * interstitial ad. The static postion is reset in Start and read by the panel's text scripts,
- * which start only once Example activates the panel.
+ * position and loops the completion sound. After one second it shows the completion panel and, on
+ * Android, an interstitial ad. The static postion is reset in Start and read by the panel's text
+ * scripts, which start only once Example activates the panel.
  */
 using UnityEngine;
 using System.Collections;
@@ -36,7 +36,7 @@ public class LevelCompleteScript : MonoBehaviour
         if (col.gameObject.name == "CarBody")
         {
             // Only the first entry records the position, taken from postionScript on positionText.
-            if (postion == 0)
+            if (isFirstTime)
             {
                 postion = GameObject.Find("positionText").GetComponent<postionScript>().positon;
             }
@@ -52,7 +52,7 @@ public class LevelCompleteScript : MonoBehaviour
             isFirstTime = false;
             yield return new WaitForSeconds(1f);
             LevelComplete.SetActive(true);
-            if (Application.platform != RuntimePlatform.WindowsEditor)
+            if (Application.platform == RuntimePlatform.Android)
             {
                 x.showInterstitial();
             }

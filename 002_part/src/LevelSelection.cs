@@ -24,7 +24,7 @@ public class LevelSelection : MonoBehaviour
             levelNO = int.Parse(gameObject.name);
             // A button unlocks when currentLevel is at least levelNO; for example, currentLevel 3
             // opens buttons 1 to 3. OpenLevel is a comma-prefixed list such as ",5,7".
-            if (PlayerPrefs.GetInt("currentLevel") > levelNO - 1 || PlayerPrefs.GetString("OpenLevel").Contains("," + levelNO))
+            if (PlayerPrefs.GetInt("currentLevel") > levelNO - 1 || (PlayerPrefs.GetString("OpenLevel") + ",").Contains("," + levelNO + ","))
             {
                 
                 // Removing child 1 is what marks the button as unlocked. LevelNoPress treats a

@@ -42,6 +42,8 @@ public class ShowSelectiveCarScript : MonoBehaviour {
 				Destroy (transform.GetChild (0).gameObject);
 				PlayerPrefs.SetString ("UnlockCar", PlayerPrefs.GetString ("UnlockCar") + car);
 				PlayerPrefs.SetInt ("SelectiveCar", car);
+				panalArrey [pastCar].SetActive (false);
+				panalArrey [PlayerPrefs.GetInt ("SelectiveCar")].SetActive (true);
 				audio.clip = Resources.Load<AudioClip> ("sound/6) select sucess or unlocked itom");
 				audio.Play ();
 			} else {

@@ -31,7 +31,7 @@ public class SmoothFollow2D : MonoBehaviour
     {
         if (target == null && GameObject.Find("CarBody"))
             target = GameObject.Find("CarBody").transform;
-        else
+        else if (target != null)
         {
             Vector3 viewportPosition = camera.WorldToViewportPoint(target.position);
             Vector3 delta = target.position - camera.ViewportToWorldPoint(new Vector3(0.2f, 0.5f, viewportPosition.z));

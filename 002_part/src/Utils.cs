@@ -34,6 +34,7 @@ public static class Utils
 		{
 			int num = Math.Min(buffer.Length, numBytes);
 			int size = src.Read(buffer, 0, num);
+			if (size == 0) throw new EndOfStreamException();
 			dst.Write(buffer, 0, size);
 			// Counts down by bytes actually read, since Read may return fewer: 10000 bytes through
 			// a 4096 buffer go as 4096, 4096, 1808.

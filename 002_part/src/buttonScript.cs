@@ -1,7 +1,7 @@
 /*
  * Handles touch-driven GUITexture menu buttons, each identified by its object name. A touch that
- * begins on the button highlights it, and a touch held or moved over it runs ButtonClic_Action for
- * that name. A touch that ends on the button it began on restores the normal image and plays the
+ * begins on the button highlights it, and a touch held or moved over it runs ButtonClic_Action once
+ * for that name. A touch that ends on the button it began on restores the normal image and plays the
  * click clip. The sound button keeps its on/off state in the "sound" PlayerPrefs key and mutes
  * through AudioListener.pause, and Escape quits the application.
  */
@@ -53,10 +53,12 @@ public class buttonScript : MonoBehaviour
 					if (guiTexture.HitTest (touch.position)) 
 					{        
 						guiTexture.texture = SelecterBtnImage;
-						btn_type = guiTexture.name;
-						// This runs on every frame a touch rests or moves over the button, not
-						// once per tap.
-						StartCoroutine ("ButtonClic_Action");
+						// This runs once per touch: btn_type holds the name until the touch ends.
+						if (btn_type != guiTexture.name)
+						{
+							btn_type = guiTexture.name;
+							StartCoroutine ("ButtonClic_Action");
+						}
 					} 
 					else 
 					{
@@ -65,6 +67,7 @@ public class buttonScript : MonoBehaviour
 				} 
 				else if (touch.phase == TouchPhase.Ended) 
 				{
+					btn_type = System.String.Empty;
 					if (guiTexture.HitTest (touch.position) && btn_typeBegin == guiTexture.name) 
 					{
 						guiTexture.texture = normalBtnImage;

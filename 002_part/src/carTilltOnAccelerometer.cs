@@ -91,14 +91,13 @@ public class carTilltOnAccelerometer : MonoBehaviour
             }
             acceleration = Input.acceleration.x;
         }
-        // The clamp test scales the input by AngularDrag * 600, but the applied change is
-        // acceleration * 180. For example, with velocity 100, input 1 and AngularDrag 0.1, the
-        // test value is 100 - 60 = 40, so velocity becomes 100 - 180 = -80.
-        if (rigidbody2D.angularVelocity - acceleration * AngularDrag * 600 > 700)
+        // The clamp test uses the same change, acceleration * 180, that is applied. For example,
+        // with velocity 100 and input 1, velocity becomes 100 - 180 = -80.
+        if (rigidbody2D.angularVelocity - acceleration * 180 > 700)
         {
             rigidbody2D.angularVelocity = 700;
         }
-        else if (rigidbody2D.angularVelocity - acceleration * AngularDrag * 600 < -700)
+        else if (rigidbody2D.angularVelocity - acceleration * 180 < -700)
         {
             rigidbody2D.angularVelocity = -700;
         }

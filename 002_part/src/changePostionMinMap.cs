@@ -50,7 +50,7 @@ public class changePostionMinMap : MonoBehaviour {
 			CarPosition = GameObject.Find("CarBody").transform;
 			startPostion=CarPosition.position.x;
 		}
-		else
+		else if(CarPosition!=null)
 		{
 			transform.position = new Vector3(startPosition+(CarPosition.position.x-
 												startPostion)*PanalDistance/TrackDistance,

@@ -16,6 +16,7 @@ public class raceScript : MonoBehaviour
 	float currentRotaton;
 	float currentTime ;
 	bool IsFirstTimeOnMouseOver=true;
+	int pedalFinger=-1;
 	public float wheelMotorSpeed=-1000;
 	public Texture2D normalBtnImage;
 	public Texture2D SelecterBtnImage; 
@@ -43,15 +44,16 @@ public class raceScript : MonoBehaviour
 				{
 					if (guiTexture.HitTest (touch.position)) {
 						guiTexture.texture = SelecterBtnImage;
+						pedalFinger = touch.fingerId;
                         Race();
 					} 
-					else 
+					else if (touch.fingerId == pedalFinger)
 					{
 						guiTexture.texture = normalBtnImage;
 						End ();
 					}
 				} 
-				else if (touch.phase == TouchPhase.Ended) 
+				else if ((touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) && touch.fingerId == pedalFinger) 
 				{
 					End();
 				}			
