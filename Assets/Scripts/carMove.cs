@@ -256,13 +256,13 @@ public class carMove : MonoBehaviour, IPointerEnterHandler,
 			{
 				if(carBody.rigidbody2D.velocity.magnitude<40)
 				{
-				carBody.rigidbody2D.velocity = new Vector2(2.2f*Mathf.Cos(0.017453292f*carBody.transform.eulerAngles.z)+carBody.rigidbody2D.velocity.x,2.2f*Mathf.Sin(0.017453292f*carBody.transform.eulerAngles.z)+carBody.rigidbody2D.velocity.y);
+				carBody.rigidbody2D.velocity = new Vector2(2.2f*Mathf.Cos(Mathf.Deg2Rad*carBody.transform.eulerAngles.z)+carBody.rigidbody2D.velocity.x,2.2f*Mathf.Sin(Mathf.Deg2Rad*carBody.transform.eulerAngles.z)+carBody.rigidbody2D.velocity.y);
 				}
 			}
 			if((carFrontWheelDestroyScript.IsCollide==true || carWheelDestroyScript.IsCollide==true) && CarRotationScript.currentTubo>0)
 			{
 				CarRotationScript.currentTubo=CarRotationScript.currentTubo-.004f;
-				carBody.rigidbody2D.velocity = new Vector2(1.2f*Mathf.Cos(0.017453292f*carBody.transform.eulerAngles.z)+carBody.rigidbody2D.velocity.x,1.2f*Mathf.Sin(0.017453292f*carBody.transform.eulerAngles.z)+carBody.rigidbody2D.velocity.y);
+				carBody.rigidbody2D.velocity = new Vector2(1.2f*Mathf.Cos(Mathf.Deg2Rad*carBody.transform.eulerAngles.z)+carBody.rigidbody2D.velocity.x,1.2f*Mathf.Sin(Mathf.Deg2Rad*carBody.transform.eulerAngles.z)+carBody.rigidbody2D.velocity.y);
 				if(carBody.transform.GetChild(2).gameObject.activeSelf==false)
 					{
 					
