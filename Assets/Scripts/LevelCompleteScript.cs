@@ -2,7 +2,7 @@
  * Acts as the finish-line trigger for the player's CarBody. On entry it records the finishing
  * position and loops the completion sound. After one second it shows the completion panel and, on
  * Android, an interstitial ad. The static postion is reset in Start and read by the panel's text
- * scripts, which start only once Example activates the panel.
+ * scripts, which start only once ShowLevelComplete activates the panel.
  */
 using UnityEngine;
 using System.Collections;
@@ -25,10 +25,10 @@ public class LevelCompleteScript : MonoBehaviour
         audio.volume = 0.2f;
         if (Application.platform == RuntimePlatform.Android)
         {
-            x = (AdmobVNTIS_Interstitial)GameObject.Find("AdmobVNTISInterstitialObject").GetComponent("AdmobVNTIS_Interstitial");
+            interstitial = (AdmobVNTIS_Interstitial)GameObject.Find("AdmobVNTISInterstitialObject").GetComponent("AdmobVNTIS_Interstitial");
         }
     }
-    private AdmobVNTIS_Interstitial x;
+    private AdmobVNTIS_Interstitial interstitial;
     private bool isFirstTime=true;
     void OnTriggerEnter2D(Collider2D col)
     {
@@ -40,11 +40,11 @@ public class LevelCompleteScript : MonoBehaviour
             {
                 postion = GameObject.Find("positionText").GetComponent<postionScript>().positon;
             }
-            StartCoroutine("Example");
+            StartCoroutine("ShowLevelComplete");
             audio.Play();
         }
     }
-    IEnumerator Example()
+    IEnumerator ShowLevelComplete()
     {
         // isFirstTime ensures repeated trigger entries show the panel and ad only once.
         if (isFirstTime)
@@ -54,7 +54,7 @@ public class LevelCompleteScript : MonoBehaviour
             LevelComplete.SetActive(true);
             if (Application.platform == RuntimePlatform.Android)
             {
-                x.showInterstitial();
+                interstitial.showInterstitial();
             }
         }
     }

@@ -13,7 +13,7 @@ public class LevelSelection : MonoBehaviour
     private int levelNO;
     public static int PLAY_LEVEL;
    
-    private AdmobVNTIS_Interstitial x;
+    private AdmobVNTIS_Interstitial interstitial;
     // Use this for initialization
     void Start()
     {
@@ -43,7 +43,7 @@ public class LevelSelection : MonoBehaviour
         );
         if (Application.platform == RuntimePlatform.Android)
         {
-            x = (AdmobVNTIS_Interstitial)GameObject.Find("AdmobVNTISInterstitialObject").GetComponent("AdmobVNTIS_Interstitial");
+            interstitial = (AdmobVNTIS_Interstitial)GameObject.Find("AdmobVNTISInterstitialObject").GetComponent("AdmobVNTIS_Interstitial");
         }
     }
    

@@ -54,7 +54,7 @@ public class carDestroyScript : MonoBehaviour
 		    if(coll.gameObject.tag=="gap")
             {
                 IsCollideWithGap = true;
-                StartCoroutine("Example");
+                StartCoroutine("ResetAfterGap");
             }
 		
 	}
@@ -127,7 +127,7 @@ public class carDestroyScript : MonoBehaviour
 			postion=new Vector3(coll.transform.position.x,coll.transform.position.y,0);
 		}
 	}
-	IEnumerator Example() {
+	IEnumerator ResetAfterGap() {
 		// isFirstTimeGap lets only one reset wait at a time, so repeated gap contacts during the
 		// three seconds add none.
 		if(isFirstTimeGap)

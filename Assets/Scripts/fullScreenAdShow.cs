@@ -4,28 +4,28 @@ using UnityEngine.UI;
 public class fullScreenAdShow : MonoBehaviour {
 
 	Button myButton;
-	AdmobVNTIS_Interstitial x;
+	AdmobVNTIS_Interstitial interstitial;
 	// Use this for initialization
 	void Start () 
 	{
 		myButton = gameObject.GetComponent<Button>();
 		
-		// Set Button OnClick to GamePlayScene Event
+		// Set Button OnClick to ButtonPress Event
 		
-		myButton.onClick.AddListener(() => {  GamePlayScene(); });
+		myButton.onClick.AddListener(() => {  ButtonPress(); });
 		if(Application.platform == RuntimePlatform.Android)
 		{
-		x=(AdmobVNTIS_Interstitial)GameObject.Find("AdmobVNTISInterstitialObject").GetComponent("AdmobVNTIS_Interstitial");
+		interstitial=(AdmobVNTIS_Interstitial)GameObject.Find("AdmobVNTISInterstitialObject").GetComponent("AdmobVNTIS_Interstitial");
 		}
 		
 	}
-	void GamePlayScene()
+	void ButtonPress()
 	{
 		if(gameObject.name=="Yes")
 		{
 		if(Application.platform == RuntimePlatform.Android)
 		{
-		x.showInterstitial();
+		interstitial.showInterstitial();
 		}
 		}
 		else if(gameObject.name=="No")
