@@ -27,9 +27,9 @@ public class AddCar : MonoBehaviour
 	{
 
         canvas.SetActive(true);
-        GameObject gS = Instantiate(Resources.Load("sound/StartSound")) as GameObject;
+        GameObject startSound = Instantiate(Resources.Load("sound/StartSound")) as GameObject;
         AudioClip clip = Resources.Load<AudioClip>("sound/1) Start ignition");
-        Destroy(gS, clip.length * 2f);
+        Destroy(startSound, clip.length * 2f);
 
         posx = -6f;
         posy = -4f;
@@ -42,16 +42,16 @@ public class AddCar : MonoBehaviour
         if (IsTest == false)
         {                    
             // The saved SelectiveCar index is zero-based, so index 0 loads the prefab "car/1".
-            GameObject carBody1 = Instantiate(Resources.Load("car/" + (PlayerPrefs.GetInt("SelectiveCar") + 1))) as GameObject;
-            carBody1.transform.position = new Vector3(transform.position.x + posx, transform.position.y + posy, transform.position.z);
+            GameObject carBody = Instantiate(Resources.Load("car/" + (PlayerPrefs.GetInt("SelectiveCar") + 1))) as GameObject;
+            carBody.transform.position = new Vector3(transform.position.x + posx, transform.position.y + posy, transform.position.z);
             // Test mode finds the car by exactly this name instead of spawning one.
-            carBody1.name = "CarBody";
+            carBody.name = "CarBody";
         }
         else
         {
-            GameObject carBody1 = GameObject.Find("CarBody");
+            GameObject carBody = GameObject.Find("CarBody");
             
-            carBody1.transform.position = new Vector3(transform.position.x + posx, transform.position.y + posy, transform.position.z);
+            carBody.transform.position = new Vector3(transform.position.x + posx, transform.position.y + posy, transform.position.z);
         }
         spRender = this.GetComponent<SpriteRenderer>();
         Instantiate(Resources.Load("sound/sound"));

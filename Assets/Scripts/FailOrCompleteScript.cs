@@ -15,18 +15,18 @@ public class FailOrCompleteScript : MonoBehaviour
     void Start()
     {
        
-        var t = GetComponent<Text>();
+        var txt = GetComponent<Text>();
         // The level number comes from stripping "Level" from the scene name; for example, Level5
         // parses to 5, which fails here when the stored position is 3 or more.
         if (LevelCompleteScript.postion >= 3&&int.Parse(Application.loadedLevelName.Replace("Level", "")) <= 12)
         {
-            t.color = Color.red;
-            t.text = "BAD LUCK, FAILED";
+            txt.color = Color.red;
+            txt.text = "BAD LUCK, FAILED";
         }
         else if (int.Parse(Application.loadedLevelName.Replace("Level", "")) > 12 && LevelCompleteScript.postion >=1)
         {
-			t.color= Color.red;
-			t.text="BAD LUCK, FAILED";
+			txt.color= Color.red;
+			txt.text="BAD LUCK, FAILED";
 		}
         else
         {

@@ -52,10 +52,10 @@ public class GamePlaySceneButtonScript : MonoBehaviour
             // The jump applies only while one of the wheel scripts reports contact.
             if ((carWheelDestroyScript.IsCollide || carFrontWheelDestroyScript.IsCollide))
             {
-                GameObject bom = GameObject.Find("CarBody");
+                GameObject carBody = GameObject.Find("CarBody");
                 // Adds force along the body's local up direction (rotation z + 90 degrees) to the
                 // current velocity; for example, at z = 0 it adds (0, force).
-                bom.rigidbody2D.velocity = new Vector2(force * Mathf.Cos(Mathf.Deg2Rad*(bom.transform.eulerAngles.z + 90)) + bom.rigidbody2D.velocity.x, (force * Mathf.Sin(Mathf.Deg2Rad*(bom.transform.eulerAngles.z+90))) + bom.rigidbody2D.velocity.y);
+                carBody.rigidbody2D.velocity = new Vector2(force * Mathf.Cos(Mathf.Deg2Rad*(carBody.transform.eulerAngles.z + 90)) + carBody.rigidbody2D.velocity.x, (force * Mathf.Sin(Mathf.Deg2Rad*(carBody.transform.eulerAngles.z+90))) + carBody.rigidbody2D.velocity.y);
             }
         }
     }
