@@ -32,8 +32,7 @@ public static class Utils
 	{
 		while (numBytes > 0)
 		{
-			int num = Math.Min(buffer.Length, numBytes);
-			int size = src.Read(buffer, 0, num);
+			int size = src.Read(buffer, 0, Math.Min(buffer.Length, numBytes));
 			if (size == 0) throw new EndOfStreamException();
 			dst.Write(buffer, 0, size);
 			// Counts down by bytes actually read, since Read may return fewer: 10000 bytes through

@@ -1,8 +1,6 @@
-using System;
 using UnityEngine;
 
-[Serializable]
-public partial class bGscript : MonoBehaviour
+public class bGscript : MonoBehaviour
 {
     public float Difference, velocity, VelocityY, a, NextImagePostion, top, down;
     public Transform Other;

@@ -97,8 +97,6 @@ public class buttonScript : MonoBehaviour
 		if (btn_type == "Start_button") 
 		{
 			Application.LoadLevel ("level_selection");
-
-			int lvl=Application.loadedLevel;
 		}
         else if (btn_type == "sucess_ok_btn")
         {

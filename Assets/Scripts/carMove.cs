@@ -167,8 +167,7 @@ public class carMove : MonoBehaviour, IPointerEnterHandler,
 			//-------for editor- keyboard input---------
 			if(Application.platform== RuntimePlatform.WindowsEditor)
 			{
-				float h = Input.GetAxis("Vertical");
-				if(h!=0)
+				if(Input.GetAxis("Vertical")!=0)
 				{
 					if(Input.GetAxis("Vertical")==1)
 					{
