@@ -16,31 +16,31 @@ public class GamePlayScenRemainingTime : MonoBehaviour
         txt.color = Color.white;
         
             // The time is rounded to whole seconds, then split; for example, 95 seconds left gives
-            // r = 1 and r1 = 35, shown as 01:35, and 119.7 seconds shows 02:00.
-            float r = Mathf.Floor(Mathf.RoundToInt(AddCar.winningTime - AddCar.TimeDeley) / 60);
-            float r1 = Mathf.RoundToInt(AddCar.winningTime - AddCar.TimeDeley) % 60;
-            string k;
-            string s;
+            // minutes = 1 and seconds = 35, shown as 01:35, and 119.7 seconds shows 02:00.
+            float minutes = Mathf.Floor(Mathf.RoundToInt(AddCar.winningTime - AddCar.TimeDeley) / 60);
+            float seconds = Mathf.RoundToInt(AddCar.winningTime - AddCar.TimeDeley) % 60;
+            string minutesText;
+            string secondsText;
             // A leading zero keeps each part at two digits.
-            if (r < 10)
+            if (minutes < 10)
             {
-                k = "0" + r.ToString();
+                minutesText = "0" + minutes.ToString();
             }
             else
             {
-                k = r.ToString();
+                minutesText = minutes.ToString();
             }
-            if (r1 < 10)
+            if (seconds < 10)
             {
-                s = "0" + Mathf.RoundToInt(r1).ToString();
+                secondsText = "0" + Mathf.RoundToInt(seconds).ToString();
             }
             else
             {
-                s = r1.ToString();
+                secondsText = seconds.ToString();
             }
             if (AddCar.winningTime + AddCar.StartTime - Time.time > 0)
             {
-                txt.text = k + ":" + s;
+                txt.text = minutesText + ":" + secondsText;
             }
        
     }
@@ -52,31 +52,31 @@ public class GamePlayScenRemainingTime : MonoBehaviour
         {
             // The remainder, winningTime + StartTime - TimeDeley - Time.time, is recomputed every
             // frame from absolute time rather than counted down.
-            float r = Mathf.Floor(Mathf.RoundToInt(AddCar.winningTime + AddCar.StartTime - AddCar.TimeDeley - Time.time) / 60);
-            float r1 = Mathf.RoundToInt(AddCar.winningTime + AddCar.StartTime - AddCar.TimeDeley - Time.time) % 60;
-            string k;
-            string s;
-            if (r < 10)
+            float minutes = Mathf.Floor(Mathf.RoundToInt(AddCar.winningTime + AddCar.StartTime - AddCar.TimeDeley - Time.time) / 60);
+            float seconds = Mathf.RoundToInt(AddCar.winningTime + AddCar.StartTime - AddCar.TimeDeley - Time.time) % 60;
+            string minutesText;
+            string secondsText;
+            if (minutes < 10)
             {
-                k = "0" + r.ToString();
+                minutesText = "0" + minutes.ToString();
             }
             else
             {
-                k = r.ToString();
+                minutesText = minutes.ToString();
             }
-            if (r1 < 10)
+            if (seconds < 10)
             {
-                s = "0" + Mathf.RoundToInt(r1).ToString();
+                secondsText = "0" + Mathf.RoundToInt(seconds).ToString();
             }
             else
             {
-                s = r1.ToString();
+                secondsText = seconds.ToString();
             }
             // Once the remainder is no longer positive the text stops updating and keeps the last
             // value shown.
             if (AddCar.winningTime + AddCar.StartTime - AddCar.TimeDeley - Time.time > 0)
             {
-                txt.text = k + ":" + s;
+                txt.text = minutesText + ":" + secondsText;
             }
             // The color test makes the switch to red happen only once.
             if (AddCar.winningTime + AddCar.StartTime - AddCar.TimeDeley - Time.time < 10 && txt.color != Color.red)
