@@ -5,9 +5,8 @@ using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 1 to 8 and 21 to 24: the main menu, the touch menu, level selection, ads for a locked
-// level, car choice, the garage, the car-selection menu, Unity Ads, the intro screen, font scaling
-// and the stream helpers.
+// The main menu, the touch menu, level selection, ads for a locked level, car choice, the garage,
+// the car-selection menu, Unity Ads, the intro screen, font scaling and the stream helpers.
 public class MenuTests : GameTest
 {
     [Fact]

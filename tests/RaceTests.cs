@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 9 to 20: the race, from the start light to the results, and the camera and scenery.
+// The race, from the start light to the results, and the camera and scenery.
 public class RaceTests : GameTest
 {
     [Fact]
