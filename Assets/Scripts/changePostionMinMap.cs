@@ -7,7 +7,7 @@ public class changePostionMinMap : MonoBehaviour {
 	public float startPostion;
 	float PanalDistance;
 	float TrackDistance;
-	float startPosition;
+	float markerStartX;
 	GameObject EnaemyParant;
 	
 	// Use this for initialization
@@ -16,7 +16,7 @@ public class changePostionMinMap : MonoBehaviour {
 	void Start () {
 		PanalDistance = end.position.x - transform.position.x;
 		
-		startPosition=transform.position.x;
+		markerStartX=transform.position.x;
 		TrackDistance = GameObject.Find("flag").transform.position.x-GameObject.Find("Trafficsignal").transform.position.x;
 		
 		if(CarPosition)
@@ -52,7 +52,7 @@ public class changePostionMinMap : MonoBehaviour {
 		}
 		else if(CarPosition!=null)
 		{
-			transform.position = new Vector3(startPosition+(CarPosition.position.x-
+			transform.position = new Vector3(markerStartX+(CarPosition.position.x-
 												startPostion)*PanalDistance/TrackDistance,
 											transform.position.y,
 											transform.position.z);
@@ -61,7 +61,7 @@ public class changePostionMinMap : MonoBehaviour {
 		for(int i=0;i<transform.parent.childCount-2;i++)
 			{
 			
-			transform.parent.GetChild(i).transform.position=new Vector3(startPosition+(
+			transform.parent.GetChild(i).transform.position=new Vector3(markerStartX+(
 			EnaemyParant.transform.GetChild(i).position.x-startPostion)*PanalDistance/TrackDistance,
 			transform.position.y,
 			transform.position.z);
